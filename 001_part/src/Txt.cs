@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Txt : MonoBehaviour {
+	/// <summary>
+	/// Shared message; any script may set it, and it is shown every frame.
+	/// </summary>
+	public static string texte = string.Empty;
+	
+	void Update () {
+		guiText.text = texte;
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using System;
+using Boo.Lang;
+using UnityScript.Lang;
+
+#pragma warning disable 1591
+/// <summary>
+/// Shows the static message text any script may set.
+/// </summary>
+[Serializable]
+public class Txt : MonoBehaviour
+{
+    public static string texte = string.Empty;
+    
+    public virtual void Update()
+    {
+        guiText.text = texte;
+    }
+}

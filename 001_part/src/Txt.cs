@@ -1,12 +1,8 @@
 using UnityEngine;
 
-public class Txt : MonoBehaviour {
+public partial class Txt : MonoBehaviour {
 	/// <summary>
 	/// Shared message; any script may set it, and it is shown every frame.
 	/// </summary>
 	public static string texte = string.Empty;
-	
-	void Update () {
-		guiText.text = texte;
-	}
 }

@@ -8,10 +8,8 @@ using UnityScript.Lang;
 /// Shows the static message text any script may set.
 /// </summary>
 [Serializable]
-public class Txt : MonoBehaviour
+public partial class Txt : MonoBehaviour
 {
-    public static string texte = string.Empty;
-    
     public virtual void Update()
     {
         guiText.text = texte;

@@ -25,6 +25,7 @@ public class Attaque : MonoBehaviour {
 	/// </summary>
 	IEnumerator Attendre(){
 		for (waveIndex = 0; waveIndex < nbWaves; waveIndex++){
+		Vagues.currentWave = waveIndex + 1;
 		for (spawnedInWave = 0; spawnedInWave < EnemiesPerWave; spawnedInWave ++){
 			yield return new WaitForSeconds(timeDelay);
 			Create ();

@@ -24,6 +24,7 @@ public class LevelWaveSpawner : MonoBehaviour {
 	/// </summary>
 	IEnumerator Attendre(){
 		for (waveIndex = 0; waveIndex < nbwaves; waveIndex++){
+		Vagues.currentWave = waveIndex + 1;
 		for (spawnedInWave = 0; spawnedInWave < nb; spawnedInWave ++){
 			yield return new WaitForSeconds(timeDelay);
 			Create ();

@@ -26,9 +26,12 @@ public class Vie : MonoBehaviour
     public virtual void Update()
     {
         guiText.text = RuntimeServices.op_Addition("Vie : ", Vie.vie);
-        // Loss only sets the message; gameOver is not started here.
+        // Loss sets the message and starts gameOver.
         if (Vie.vie <= 0)
+        {
             Txt.texte = "Vous avez perdu !";
+            StartCoroutine_Auto(gameOver());
+        }
     }
     
     public virtual IEnumerator gameOver()

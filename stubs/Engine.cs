@@ -59,8 +59,9 @@ namespace UnityEngine {
 				}
 				Send(b, "Update");
 			}
+			// Coroutines end with their object, or when it is deactivated.
 			foreach (Routine r in routines.ToList())
-				if (r.owner.gameObject.dead) routines.Remove(r);
+				if (r.owner.gameObject.dead || !r.owner.gameObject.activeSelf) routines.Remove(r);
 				else if (r.frame != frame && Time.time >= r.until) Run(r);
 			foreach (MonoBehaviour b in Scripts())
 				if (Runs(b)) Send(b, "OnGUI");

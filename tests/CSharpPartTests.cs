@@ -56,15 +56,8 @@ public class CSharpPartTests : Play {
 		Player.Wait(2.5f);
 		GameObject enemy = Find("ennemi(Clone)");
 		Assert.True(enemy.transform.position.x > 3);
-		Assert.Equal(Color.green, enemy.renderer.material.color);
 		int score = MonScore.score, gold = GoldDisplay.Gold;
-		Hit(enemy, Balle());
-		Hit(enemy, Balle());
-		Assert.Equal(Color.yellow, enemy.renderer.material.color);
-		Hit(enemy, Balle());
-		Assert.Equal(Color.red, enemy.renderer.material.color);
-		Hit(enemy, Balle());
-		Assert.False(enemy);
+		ColoursByLifeAndDiesOfTheLastHit(enemy, 4, Balle());
 		Assert.Equal(score + 10, MonScore.score);
 		Assert.Equal(gold + 50, GoldDisplay.Gold);
 	}

@@ -20,10 +20,16 @@ public abstract class Play {
 
 	protected static string LastReport () { return Engine.Log[Engine.Log.Count - 1]; }
 
-	/// <summary>Puts a copy of the level's own bullet on the target for one frame.</summary>
-	protected static void Hit (GameObject target, Transform balle) {
-		UnityEngine.Object.Instantiate(balle, target.transform.position, Quaternion.identity);
-		Player.Step();
+	/// <summary>Hits the enemy with copies of the level's own bullet: green from 3 life up, yellow at 2,
+	/// red at 1, and the hit that takes the last life destroys it.</summary>
+	protected static void ColoursByLifeAndDiesOfTheLastHit (GameObject enemy, int life, Transform balle) {
+		Assert.Equal(Color.green, enemy.renderer.material.color);
+		for (int left = life - 1; left >= 0; left--) {
+			UnityEngine.Object.Instantiate(balle, enemy.transform.position, Quaternion.identity);
+			Player.Step();
+			if (left > 0) Assert.Equal(left >= 3 ? Color.green : left == 2 ? Color.yellow : Color.red, enemy.renderer.material.color);
+		}
+		Assert.False(enemy);
 	}
 
 	/// <summary>From empty to large: one gold short of each step, the slot shows yellow and says the

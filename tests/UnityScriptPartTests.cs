@@ -39,14 +39,8 @@ public class UnityScriptPartTests : Play {
 		Player.Wait(2.5f);
 		GameObject enemy = Find("ennemi(Clone)");
 		Assert.True(enemy.transform.position.x > 1);
-		Assert.Equal(Color.green, enemy.renderer.material.color);
 		int score = Score.score, gold = Or.or;
-		for (int i = 0; i < 3; i++) Hit(enemy, Balle());
-		Assert.Equal(Color.yellow, enemy.renderer.material.color);
-		Hit(enemy, Balle());
-		Assert.Equal(Color.red, enemy.renderer.material.color);
-		Hit(enemy, Balle());
-		Assert.False(enemy);
+		ColoursByLifeAndDiesOfTheLastHit(enemy, 5, Balle());
 		Assert.Equal(score + 110, Score.score);
 		Assert.Equal(gold + 55, Or.or);
 	}

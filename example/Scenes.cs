@@ -40,7 +40,7 @@ public static class Scenes {
 	static void Level2 () {
 		Hud("Or").AddComponent<Or>();
 		Hud("Score").AddComponent<Score>();
-		Hud("Vie").AddComponent<Vie>();
+		Hud("Vie").AddComponent<Vie>().vieDepart = 10;
 		Hud("Vague").AddComponent<Wave>();
 		Hud("Txt").AddComponent<Txt>();
 		Transform[] path = Path("arrivee", "end");

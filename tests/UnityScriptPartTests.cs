@@ -9,6 +9,7 @@ public class UnityScriptPartTests : Play {
 	[Fact]
 	public void SpawnRunsItsWavesThenBravoAndTheNextLevel () {
 		Player.Load("lvl2");
+		Vie.vie = 100;
 		Assert.Equal("Vague : 1", Text("Vague"));
 		Player.Wait(101);
 		Assert.Equal("Vague : 6", Text("Vague"));
@@ -65,7 +66,7 @@ public class UnityScriptPartTests : Play {
 		Player.Load("lvl2");
 		Assert.Equal("Or : 400", Text("Or"));
 		Assert.Equal("Score : " + Score.score, Text("Score"));
-		Assert.Equal("Vie : 30", Text("Vie"));
+		Assert.Equal("Vie : 10", Text("Vie"));
 		Vie.vie = 1;
 		Player.Wait(2.1f);
 		GameObject enemy = Find("ennemi(Clone)");

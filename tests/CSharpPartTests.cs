@@ -143,7 +143,7 @@ public class CSharpPartTests : Play {
 		Player.Load("runner");
 		Player.Do("click ecran");
 		Player.Wait(1);
-		Assert.True(Find("perso").transform.position.y > 0);
+		Assert.True(Find("perso").transform.position.y > 1);
 	}
 
 	[Fact]

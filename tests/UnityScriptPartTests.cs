@@ -16,6 +16,9 @@ public class UnityScriptPartTests : Play {
 		Assert.Equal("Bravo", Text("Txt"));
 		Assert.False(Player.Wait(2));
 		Assert.Equal("LoadLevel fin", LastReport());
+		Player.Load("lvl2");
+		Player.Step();
+		Assert.Equal("Vague : 1", Text("Vague"));
 	}
 
 	[Fact]

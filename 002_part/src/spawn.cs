@@ -39,12 +39,13 @@ public class spawn : MonoBehaviour
     public string nextLevel = "lvl2";
 
     /// <summary>
-    /// Static, so it keeps its value between scene loads.
+    /// Static, so Wave can show it; each level starts again at wave 1.
     /// </summary>
     public static int currentWave = 1;
     
     public virtual IEnumerator Start()
     {
+        currentWave = 1;
         do
         {
             // Waves run from 1 to nbwaves − 1; reaching nbwaves ends the level.

@@ -5,13 +5,11 @@ using Xunit;
 // The engine's state is shared: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts the program's scene as the player does; statics that outlive a scene
-/// are set back as a new game would have them.</summary>
+/// <summary>Each test starts the program's scene as the player does; the time scale, which outlives
+/// a scene, is set back as a new game would have it.</summary>
 public abstract class Play {
 	protected Play () {
 		Time.timeScale = 1;
-		Txt.texte = string.Empty;
-		spawn.currentWave = 1;
 	}
 
 	protected static GameObject Find (string name) { return GameObject.Find(name); }

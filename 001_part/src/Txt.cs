@@ -5,4 +5,9 @@ public partial class Txt : MonoBehaviour {
 	/// Shared message; any script may set it, and it is shown every frame.
 	/// </summary>
 	public static string texte = string.Empty;
+	
+	// A new scene starts with no message.
+	void Start () {
+		texte = string.Empty;
+	}
 }

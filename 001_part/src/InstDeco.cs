@@ -2,8 +2,12 @@ using UnityEngine;
 
 public class InstDeco : MonoBehaviour {
 	
-	public GameObject env = GameObject.Find("env_Bank"); 
+	public GameObject env; 
 	public float speed = 5.0f;
+	
+	void Start () {
+		env = GameObject.Find("env_Bank");
+	}
 	
 	void Update () {
 		transform.Translate (Vector3.left * Time.deltaTime * speed);

@@ -51,14 +51,15 @@ namespace UnityEngine {
 			foreach (Rigidbody body in Live().Select(g => g.rigidbody).Where(b => b != null))
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
 			Triggers();
-			foreach (MonoBehaviour b in Scripts()) {
-				if (!Runs(b)) continue;
-				if (!b.started) {
+			// As in Unity, every pending Start runs before the frame's first Update.
+			List<MonoBehaviour> scripts = Scripts();
+			foreach (MonoBehaviour b in scripts)
+				if (Runs(b) && !b.started) {
 					b.started = true;
 					Send(b, "Start");
 				}
-				Send(b, "Update");
-			}
+			foreach (MonoBehaviour b in scripts)
+				if (Runs(b) && b.started) Send(b, "Update");
 			// Coroutines end with their object, or when it is deactivated.
 			foreach (Routine r in routines.ToList())
 				if (r.owner.gameObject.dead || !r.owner.gameObject.activeSelf) routines.Remove(r);

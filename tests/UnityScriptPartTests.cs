@@ -17,7 +17,6 @@ public class UnityScriptPartTests : Play {
 		Assert.False(Player.Wait(2));
 		Assert.Equal("LoadLevel fin", LastReport());
 		Player.Load("lvl2");
-		Player.Step();
 		Assert.Equal("Vague : 1", Text("Vague"));
 	}
 

@@ -28,9 +28,9 @@ public class TurretShooter : MonoBehaviour
     
     public virtual void Update()
     {
-        // Unity's bool cast is false both for null and for a destroyed target, so a killed enemy
+        // A Unity object reads false both for null and for a destroyed target, so a killed enemy
         // frees the turret.
-        if ((bool)cible)
+        if (cible)
         {
             Quaternion rotTall = Quaternion.LookRotation(cible.position - transform.position);
             transform.rotation = Quaternion.Slerp(transform.rotation, rotTall, Time.deltaTime * amorti);
@@ -61,20 +61,20 @@ public class TurretShooter : MonoBehaviour
     {
         // Only the first enemy is taken; OnTriggerStay picks a new one once the current target is
         // gone.
-        if (obj.gameObject.tag == "ennemy" && !((bool)cible))
+        if (obj.gameObject.tag == "ennemy" && !cible)
             cible = obj.transform;
     }
     
     public virtual void OnTriggerStay(Collider obj)
     {
-        if (obj.gameObject.tag == "ennemy" && !((bool)cible))
+        if (obj.gameObject.tag == "ennemy" && !cible)
             cible = obj.transform;
     }
     
     public virtual void OnTriggerExit(Collider obj)
     {
         // Any tagged enemy leaving clears the target, even one that is not the current target.
-        if (obj.gameObject.tag == "ennemy" && (bool)cible)
+        if (obj.gameObject.tag == "ennemy" && cible)
             cible = null;
     }
 }

@@ -29,7 +29,7 @@ public class turretAi : MonoBehaviour
     public virtual void Update()
     {
         // False also for destroyed targets, so killed enemies release the turret.
-        if ((bool)cible)
+        if (cible)
         {
             Quaternion rotTall = Quaternion.LookRotation(cible.position - transform.position);
             transform.rotation = Quaternion.Slerp(transform.rotation, rotTall, Time.deltaTime * amorti);
@@ -55,20 +55,20 @@ public class turretAi : MonoBehaviour
     public virtual void OnTriggerEnter(Collider obj)
     {
         // Keeps the first enemy found; OnTriggerStay retargets after the current one is gone.
-        if (obj.gameObject.tag == "ennemy" && !((bool)cible))
+        if (obj.gameObject.tag == "ennemy" && !cible)
             cible = obj.transform;
     }
     
     public virtual void OnTriggerStay(Collider obj)
     {
-        if (obj.gameObject.tag == "ennemy" && !((bool)cible))
+        if (obj.gameObject.tag == "ennemy" && !cible)
             cible = obj.transform;
     }
     
     public virtual void OnTriggerExit(Collider obj)
     {
         // Any enemy leaving range clears the target, not only the tracked one.
-        if (obj.gameObject.tag == "ennemy" && (bool)cible)
+        if (obj.gameObject.tag == "ennemy" && cible)
             cible = null;
     }
 }

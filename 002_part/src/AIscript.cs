@@ -57,7 +57,7 @@ public class AIscript : MonoBehaviour
             velocity = rigidbody.velocity;
             // Within 1 unit the waypoint counts as reached; the velocity it had is kept for that
             // frame.
-            if (!(direction.magnitude >= 1))
+            if (direction.magnitude < 1)
                 currentPathPoint++;
             else
                 velocity = direction.normalized * AIscript.speed;
@@ -91,7 +91,7 @@ public class AIscript : MonoBehaviour
             {
                 Destroy(gameObject);
                 Score.score += AIscript.pts;
-                Or.or += (AIscript.pts / 2);
+                Or.or += AIscript.pts / 2;
             }
         }
     }

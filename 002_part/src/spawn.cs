@@ -55,7 +55,7 @@ public class spawn : MonoBehaviour
                 if (currentWave % bossDelay == 0)
                 {
                     GameObject bosse = (GameObject) UnityEngine.Object.Instantiate(boss, transform.position, Quaternion.Euler(90, 90, 90));
-                    (((AIscript) (bosse).GetComponent(typeof(AIscript)))).enabled = true;
+                    ((AIscript) bosse.GetComponent(typeof(AIscript))).enabled = true;
                     // Set after Instantiate; the boss reads these in Start, which runs later that
                     // frame.
                     AIscript.speed = bossSpeed;
@@ -73,7 +73,7 @@ public class spawn : MonoBehaviour
                     {
                         yield return new WaitForSeconds(timeDelay);
                         GameObject ennemy = (GameObject) UnityEngine.Object.Instantiate(prefab, transform.position, Quaternion.Euler(90, 90, 90));
-                        ((AIscript) (ennemy).GetComponent(typeof(AIscript))).enabled = true;
+                        ((AIscript) ennemy.GetComponent(typeof(AIscript))).enabled = true;
                         // Wave 3 gives speed 5.3, life 9 and 130 points with the defaults.
                         AIscript.speed = speed + currentWave * 0.1f;
                         AIscript.vie = vie + currentWave * 2;

@@ -6,10 +6,9 @@ public class ScoreShadow : MonoBehaviour
 	// Use this for initialization
 	void Awake ()
 	{
-        Vector3 pos = this.transform.position;
         // Offset slightly down and one layer back so this copy draws behind the original as a
         // shadow.
-        pos = new Vector3(guiCopy.transform.position.x, guiCopy.transform.position.y - 0.005f,guiCopy.transform.position.z - 1.0f); 
+        Vector3 pos = new Vector3(guiCopy.transform.position.x, guiCopy.transform.position.y - 0.005f,guiCopy.transform.position.z - 1.0f); 
         transform.position = pos;
 	}
 	

@@ -1,5 +1,5 @@
 // Stand-in for the Boo and UnityScript runtime libraries that the scripts converted from
-// UnityScript (002_part) use: their string concatenation, and the namespaces of their usings.
+// UnityScript use: their string concatenation, and the namespaces of their usings.
 namespace Boo.Lang.Runtime {
 
 	public static class RuntimeServices {
